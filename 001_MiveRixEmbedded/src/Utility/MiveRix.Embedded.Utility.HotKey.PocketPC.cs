@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using HotKeyState = MiveRix.Embedded.Utility.HotKey.HotKeyStates;
+
 namespace MiveRix.Embedded.Utility {
 
     #region Declarations required by both C# and NS Code
@@ -8,20 +11,29 @@ namespace MiveRix.Embedded.Utility {
     public class HotKey {
         #region event handling
 
+        private const int WM_HOTKEY = 0x0312;
+        private AsyncMessageWindow m_Window;
+        private readonly List<int> m_Registered = new List<int>();
+
         /// <exclude/>
-        public HotKey() {}
+        public HotKey() { m_Window = new AsyncMessageWindow(); m_Window.MessageReceived += Window_MessageReceived; }
+
+        /// <summary>
+        /// Whether a hot key went down or came up.
+        /// </summary>
+        public enum HotKeyStates { KeyDown, KeyUp }
 
         /// <summary>
         /// Get-only. The value comes from the same HotKeyState type exposed on HotKeyEventArgs, so
         /// polling this property and handling the event read the same kind of state.
         /// </summary>
-        public HotKeyState LastHotKeyState { get; }
+        public HotKeyState LastHotKeyState { get; private set; }
 
         /// <summary>
         /// Raises the HotKeyEvent.
         /// </summary>
         /// <exclude/>
-        protected virtual void OnHotKeyEvent(HotKeyEventArgs e) {}
+        protected virtual void OnHotKeyEvent(HotKeyEventArgs e) { if (HotKeyEvent != null) HotKeyEvent(this, e); }
 
         /// <exclude/>
         public delegate void HotKeyEventHandler(object sender, HotKeyEventArgs e);
@@ -29,12 +41,13 @@ namespace MiveRix.Embedded.Utility {
         /// <summary>
         /// Raised for a registered hot key.
         /// </summary>
-        public event HotKeyEventHandler HotKeyEvent {
-            // The handler is not stored, so subscribing does not by itself connect RegisterHotKey
-            // to any callback in this class.
-            add { } 
-            // Removing a handler is a no-op and is safe to repeat.
-            remove { }
+        public event HotKeyEventHandler HotKeyEvent;
+
+        // A WM_HOTKEY carries MOD_KEYUP in its modifiers when the key came up.
+        private void Window_MessageReceived(object sender, AsyncMessageWindow.MessageReceivedEventArgs e) {
+            if (e.ReceivedMessage.Msg != WM_HOTKEY) return;
+            LastHotKeyState = (((int)e.ReceivedMessage.LParam & (int)WinAPI.KeyModifiers.KeyUp) != 0) ? HotKeyStates.KeyUp : HotKeyStates.KeyDown;
+            OnHotKeyEvent(new HotKeyEventArgs(LastHotKeyState));
         }
         #endregion
 
@@ -42,16 +55,33 @@ namespace MiveRix.Embedded.Utility {
         /// Private system resources are freed.
         /// </summary>
         /// <exclude/>
-        public void Dispose() {}
+        public void Dispose() { Dispose(true); }
 
         /// <summary>
         /// Private system resources are freed.
         /// </summary>
         /// <exclude/>
-        protected virtual void Dispose(bool disposing) {}
+        protected virtual void Dispose(bool disposing) {
+            if (!disposing || m_Window == null) return;
+            foreach (int id in m_Registered.ToArray()) RegisterHotKey(id, false);
+            m_Window.Dispose();
+            m_Window = null;
+        }
 
+        /// <summary>
+        /// Registers (true) or unregisters (false) the key HotkeyId; a registered key is reported both
+        /// when it goes down and when it comes up.
+        /// </summary>
         /// <exclude/>
-        public void RegisterHotKey(int HotkeyId, bool RegisterAsHotkey) {}
+        public void RegisterHotKey(int HotkeyId, bool RegisterAsHotkey) {
+            if (RegisterAsHotkey) {
+                WinAPI.sysRegisterHotKey(m_Window.Hwnd, (WinAPI.HotKeyId)HotkeyId, WinAPI.KeyModifiers.KeyUp, HotkeyId);
+                m_Registered.Add(HotkeyId);
+            } else {
+                WinAPI.sysUnregisterHotKey(m_Window.Hwnd, (WinAPI.HotKeyId)HotkeyId);
+                m_Registered.Remove(HotkeyId);
+            }
+        }
 
         /// <summary>
         /// Provides various information for HotKeyEvent.
@@ -60,9 +90,10 @@ namespace MiveRix.Embedded.Utility {
             /// <exclude/>
             public HotKeyEventArgs() {}
 
+            internal HotKeyEventArgs(HotKeyState HotKeyState) { this.HotKeyState = HotKeyState; }
+
             /// <summary>
-            /// Get-only with no setter, so the state can only be set from inside the class that
-            /// builds the arguments.
+            /// Whether the hot key went down or came up.
             /// </summary>
             public HotKeyState HotKeyState { get; }
         }

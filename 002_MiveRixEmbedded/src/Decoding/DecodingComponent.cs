@@ -103,7 +103,9 @@ namespace MiveRix.Embedded.Decoding
         /// <summary>
         /// Device objects are released only on the Dispose(true) path. From the finalizer they may
         /// already have been collected, so nothing is touched there.
+        /// Releases resources found in memory allocated for this class.
         /// </summary>
+        /// <exclude/>
         protected override void Dispose(bool Disposing)
         {
             try
@@ -193,6 +195,68 @@ namespace MiveRix.Embedded.Decoding
             }
         } // oHotKey_HotKeyEvent
 
+        private void oDecodeAssembly_DecodeEvent(object sender, DecodeAssembly.DecodeEventArgs e)
+        {
+            try
+            {
+                SignalDecodeResult(e);
+                OnDecodeEvent(e);
+
+                // Only a read starts the next scan, so a cancel or a failed scan ends the run.
+                if (m_ContinuousScan && (e.ResultCode == DecodeAssembly.ResultCodes.Success))
+                {
+                    oDecodeAssembly.ScanBarcode();
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        } // oDecodeAssembly_DecodeEvent
+
+        private void oDecodeAssembly_MultiDecodeEvent(object sender, DecodeAssembly.MultiDecodeEventArgs e)
+        {
+            try
+            {
+                SignalDecodeResult(e);
+                OnMultiDecodeEvent(e);
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        } // oDecodeAssembly_MultiDecodeEvent
+
+        /// <summary>
+        /// A read turns the red LED off and the green one on; the success or failure beep plays
+        /// unless the scan was cancelled.
+        /// </summary>
+        private void SignalDecodeResult(DecodeAssembly.DecodeEventArgs e)
+        {
+            try
+            {
+                bool success = (e.ResultCode == DecodeAssembly.ResultCodes.Success);
+                if (m_LEDsOnDecode && success)
+                {
+                    oDecodeAssembly.Device.SetLED(Device.LedColor.Red, 0);
+                    oDecodeAssembly.Device.SetLED(Device.LedColor.Green, 1);
+                }
+                if (m_SoundOnDecode && (e.ResultCode != DecodeAssembly.ResultCodes.Cancelled))
+                {
+                    Play(success ? Sound.SoundTypes.Success : Sound.SoundTypes.Failure);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        } // SignalDecodeResult
+
+        /// <summary>
+        /// Configure the parameters for symbologies scanned by this instance of a DecodeComponent class.
+        /// </summary>
+        /// <param name="ExmFile">Path and filename referencing the symbology configuration file.</param>
+        /// <exclude/>
         public void ConfigureFromExm(string ExmFile)
         {
             try
@@ -231,6 +295,12 @@ namespace MiveRix.Embedded.Decoding
             }
         } // DisplayPropertyRange
 
+        /// <summary>
+        /// Enables the specified symbology for decode operations performed by this DecodeComponent.
+        /// </summary>
+        /// <param name="Symbology">Identifies a barcode symbology.</param>
+        /// <param name="State">Identifies whether to scan the specified symbology.</param>
+        /// <exclude/>
         public void EnableSymbology(SymbologyConfigurator.Symbologies Symbology, bool State)
         {
             try
@@ -244,6 +314,10 @@ namespace MiveRix.Embedded.Decoding
             }
         } // EnableSymbology
 
+        /// <summary>
+        /// Plays a beep immediately.
+        /// </summary>
+        /// <exclude/>
         public void Play(Sound.SoundTypes Type)
         {
             try
@@ -256,6 +330,32 @@ namespace MiveRix.Embedded.Decoding
             }
         }
 
+        /// <summary>
+        /// Configures the parameters for Optical Character Recognition.
+        /// </summary>
+        /// <param name="OcrFont">Identifies the OCR algorithm to use.</param>
+        /// <param name="Pattern">
+        /// The Template to use when the selected OCR Mode is OcrMode.Template.
+        /// Use the wild card ? to match any ASCII character.  Use the wild card * to match any number of ASCII characters.  Characters prefixed by $ are literal parameters.
+        /// Examples: “$12?4” - matches 1234, 1294, 12A4, 12C4, but not 134; “12?*” - match 1234, 1250, 12P1, but not 1294, 12C4 or 12A4.
+        /// </param>
+        /// <param name="GroupG">
+        /// The start pattern to use when the selected OCR Mode is OcrMode.StartPattern.
+        /// Use “^CT” to represent the Code Three start sequence (ASCII 126/94/68).
+        /// Use the wild card ? to match any ASCII character.  Use the wild card * to match any number of ASCII characters.  Characters prefixed by $ are literal parameters.
+        /// Examples: “$12?4” - matches 1234, 1294, 12A4, 12C4, but not 134;  “12?*” - match 1234, 1250, 12P1, but not 1294, 12C4 or 12A4.
+        /// </param>
+        /// <param name="GroupH">
+        /// The stop pattern to use when the selected OCR Mode is OcrMode.StartPattern or OcrMode.StopPattern.
+        /// Use the wild card ? to match any ASCII character.  Use the wild card * to match any number of ASCII characters.  Characters prefixed by $ are literal parameters.
+        /// Examples: “$12?4” - matches 1234, 1294, 12A4, 12C4, but not 134; “12?*” - match 1234, 1250, 12P1, but not 1294, 12C4 or 12A4.
+        /// </param>
+        /// <param name="CheckChar">
+        /// The user pattern to use when the selected OCR Mode is OcrMode.User.
+        /// Use the wild card ? to match any ASCII character.  Use the wild card * to match any number of ASCII characters.  Characters prefixed by $ are literal parameters.
+        /// Examples: “$12?4” - matches 1234, 1294, 12A4, 12C4, but not 134; “12?*” - match 1234, 1250, 12P1, but not 1294, 12C4 or 12A4.
+        /// </param>
+        /// <exclude/>
         public void SetOcr(SymbologyConfigurator.OCRFonts OcrFont,
              string Pattern, string GroupG, string GroupH, string CheckChar)
         {
@@ -269,6 +369,15 @@ namespace MiveRix.Embedded.Decoding
             }
         } 
 
+        /// <summary>
+        /// Retrieves the configured settings for Optical Character Recognition.
+        /// </summary>
+        /// <param name="OcrFont">Identifies the current algorithm for OCR.</param>
+        /// <param name="Pattern">Identifies the template associated with the current OCR mode.</param>
+        /// <param name="GroupG">Identifies the start pattern associated with the current OCR mode.</param>
+        /// <param name="GroupH">Tdentifies the stop pattern associated with the current OCR mode.</param>
+        /// <param name="CheckChar">Identifies the user pattern associated with the current OCR mode.</param>
+        /// <exclude/>
         public void GetOcr(ref SymbologyConfigurator.OCRFonts OcrFont,
              ref string Pattern, ref string GroupG, ref string GroupH, ref string CheckChar)
         {
@@ -302,8 +411,19 @@ namespace MiveRix.Embedded.Decoding
 
         #region EventHandler
 
+        /// <exclude/>
         public delegate void DecodeEventHandler(object sender, DecodeAssembly.DecodeEventArgs e);
+        /// <summary>
+        /// Raised at the completion of a decode operation.
+        /// </summary>
+        [System.ComponentModel.Browsable(true),
+        System.ComponentModel.Description("Occurs at the completion of a decode operation.")]
         public event DecodeEventHandler DecodeEvent;
+        /// <summary>
+        /// Raised at the completion of a decode operation.
+        /// </summary>
+        [System.ComponentModel.Browsable(true),
+        System.ComponentModel.Description("Occurs at the completion of a decode operation.")]
         protected virtual void OnDecodeEvent(DecodeAssembly.DecodeEventArgs e)
         {
             // The event is raised with this component as sender rather than the decoder.
@@ -311,8 +431,19 @@ namespace MiveRix.Embedded.Decoding
         } // OnDecoded
 
 
+        /// <exclude/>
         public delegate void MultipleDecodeEventHandler(object sender, DecodeAssembly.MultiDecodeEventArgs e);
+        /// <summary>
+        /// Raised at the completion of a ScanMultipleBarcodes operation.
+        /// </summary>
+        [System.ComponentModel.Browsable(true),
+        System.ComponentModel.Description("Occurs at the completion of a ScanMultipleBarcodes operation.")]
         public event MultipleDecodeEventHandler MultiDecodeEvent;
+        /// <summary>
+        /// Raised at the completion of a ScanMultipleBarcodes operation.
+        /// </summary>
+        [System.ComponentModel.Browsable(true),
+        System.ComponentModel.Description("Occurs at the completion of a ScanMultipleBarcodes operation.")]
         protected virtual void OnMultiDecodeEvent(DecodeAssembly.MultiDecodeEventArgs e)
         {
             MultiDecodeEvent(this, e);
@@ -347,7 +478,7 @@ namespace MiveRix.Embedded.Decoding
 
         #region Members W/ Properties
 
-        private int m_AimerDelay = 0;
+        private int m_AimerDelay = 500;
         private bool m_ContinuousScan = false;
         /// <summary>
         /// There is no initializer, so this holds the enum's zero value until it is set or read
@@ -378,6 +509,15 @@ namespace MiveRix.Embedded.Decoding
 
         #region Properties
 
+        /// <summary>
+        /// The designer writes this property to the form only when it differs from 500 ms. Changing
+        /// the DefaultValue without changing the runtime default makes the designer drop or emit
+        /// values wrongly.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(int), "500"),
+        System.ComponentModel.Description("The amount of time (ms) to enable the aimer before scanning."),
+        System.ComponentModel.Browsable(true)]
         public int AimerDelay
         {
             set
@@ -403,6 +543,14 @@ namespace MiveRix.Embedded.Decoding
 
         } // AimerDelay
 
+        /// <summary>
+        /// Defaults to false in the designer, so only a true value is serialized into the form
+        /// code.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(bool), "false"),
+        System.ComponentModel.Description("Perform successive scan operations?"),
+        System.ComponentModel.Browsable(true)]
         public bool ContinuousScan
         {
             set
@@ -416,6 +564,13 @@ namespace MiveRix.Embedded.Decoding
             }
         } // ContinuousScan
 
+        /// <summary>
+        /// There is no DefaultValue attribute, so the designer always serializes whatever value the
+        /// property grid shows for the DecodeMode enum.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.Description("Decode operation modes."),
+        System.ComponentModel.Browsable(true)]
         public DecodeAssembly.DecodeModes DecodeMode
         {
             set
@@ -443,6 +598,9 @@ namespace MiveRix.Embedded.Decoding
 
         } // DecodeMode
 
+        /// <summary>
+        /// Identifies the DisplayControl associated with the LinearView property.
+        /// </summary>
         public object DisplayControl
         {
             set
@@ -451,6 +609,14 @@ namespace MiveRix.Embedded.Decoding
             }
         } // DisplayControl
 
+        /// <summary>
+        /// The default is true, so turning the LEDs off is the value that gets serialized. The
+        /// description ties the red LED to scanning and the green LED to success.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(bool), "true"),
+        System.ComponentModel.Description("Automatically illuminate the LEDs during a scan operation?  The right LED will be red while scanning.  The left LED will be green following a successful scan."),
+        System.ComponentModel.Browsable(true)]
         public bool LEDsOnDecode
         {
             set
@@ -464,6 +630,14 @@ namespace MiveRix.Embedded.Decoding
             }
         } // LEDsOnDecode
 
+        /// <summary>
+        /// The designer default is 3. The description ties this value to ALD mode, so it matters
+        /// only when DecodeMode selects that mode.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(int), "3"),
+        System.ComponentModel.Description("The linear range when ALD mode is enabled."),
+        System.ComponentModel.Browsable(true)]
         public int LinearRange
         {
             set
@@ -497,6 +671,14 @@ namespace MiveRix.Embedded.Decoding
 
         } // LinearRange
 
+        /// <summary>
+        /// The valid scale per the description is 1 (light) to 7 (dark), with 4 as the designer
+        /// default.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(int), "4"),
+        System.ComponentModel.Description("Identifies the quality of the printed barcode (1 - Light, 7 - Dark)."),
+        System.ComponentModel.Browsable(true)]
         public int PrintWeight
         {
             set
@@ -527,6 +709,13 @@ namespace MiveRix.Embedded.Decoding
 
         } // PrintWeight
 
+        /// <summary>
+        /// There is no DefaultValue, so the selected ScanKeys value is always written by the
+        /// designer.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.Description("The key used to invoke a scan operation."),
+        System.ComponentModel.Browsable(true)]
         public ScanKeys ScanKey
         {
             set
@@ -548,6 +737,13 @@ namespace MiveRix.Embedded.Decoding
             }
         } // ScanKey
 
+        /// <summary>
+        /// There is no DefaultValue attribute, so the value is always serialized. DecodeAssembly
+        /// exposes a property of the same type and name.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.Description("The aimer and illumination lights mode for scanning."),
+        System.ComponentModel.Browsable(true)]
         public DecodeAssembly.ScanningLightsModes ScanningLightsMode
         {
             set
@@ -571,6 +767,14 @@ namespace MiveRix.Embedded.Decoding
             }
         } // ScanningLightsMode
 
+        /// <summary>
+        /// Milliseconds; the default of 5000 is 5 seconds per single decode operation. This is
+        /// separate from MultipleScanTimeout, which has its own default of 5000.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(int), "5000"),
+        System.ComponentModel.Description("The maximum time (ms) allowed for a decode attempt during a single operation."),
+        System.ComponentModel.Browsable(true)]
         public int ScanTimeout
         {
             set
@@ -597,6 +801,13 @@ namespace MiveRix.Embedded.Decoding
 
         } // ScanTimeout
 
+        /// <summary>
+        /// The default is true, so only disabling the sound is serialized.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(bool), "true"),
+        System.ComponentModel.Description("Automatically play a sound to acknowledge a completed scan operation."),
+        System.ComponentModel.Browsable(true)]
         public bool SoundOnDecode
         {
             set
@@ -610,6 +821,14 @@ namespace MiveRix.Embedded.Decoding
             }
         } // SoundOnDecode
 
+        /// <summary>
+        /// Milliseconds, applied per attempt within ScanMultipleBarcodes. 5000 equals the
+        /// ScanTimeout default, but the two are set independently.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.DefaultValue(typeof(int), "5000"),
+        System.ComponentModel.Description("The time (ms) allowed for a decode attempt during a ScanMultipleBarcodes operation."),
+        System.ComponentModel.Browsable(true)]
         public int MultipleScanTimeout
         {
             set
@@ -624,6 +843,13 @@ namespace MiveRix.Embedded.Decoding
             }
         } // MultipleScanTimeout
 
+        /// <summary>
+        /// There is no DefaultValue, so the ScanKeyOperation value is always serialized. It pairs
+        /// with ScanKey above.
+        /// </summary>
+        [System.ComponentModel.Category("Decode"),
+        System.ComponentModel.Description("The operation associated with the ScanKey."),
+        System.ComponentModel.Browsable(true)]
         public ScanKeyOptions ScanKeyOperation
         {
             set

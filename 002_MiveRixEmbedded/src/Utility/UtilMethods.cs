@@ -52,6 +52,22 @@ namespace MiveRix.Embedded.Utility
         public Byte[] ucWiFiMACAddresss;
     };
 
+    /// <summary>
+    /// The Win32 SYSTEMTIME: eight 16-bit fields, 16 bytes.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct SYSTEMTIME
+    {
+        public UInt16 wYear;
+        public UInt16 wMonth;
+        public UInt16 wDayOfWeek;
+        public UInt16 wDay;
+        public UInt16 wHour;
+        public UInt16 wMinute;
+        public UInt16 wSecond;
+        public UInt16 wMilliseconds;
+    };
+
     #endregion
 
     /// <summary>
@@ -217,7 +233,7 @@ namespace MiveRix.Embedded.Utility
                 RegistryKey deviceKey = null;
                 // OpenSubKey returns null if the key is absent, and the next line dereferences it,
                 // so a device without this key throws here and the catch rethrows.
-                deviceKey = Registry.LocalMachine.OpenSubKey("\\Software\\MTK\\DeviceInfo\\SoftwareVer", true);
+                deviceKey = Registry.LocalMachine.OpenSubKey("Software\\MTK\\DeviceInfo\\SoftwareVer", true);
                 if (deviceKey.GetValue("BuildTime") != null)
                 {
                     buildtime = deviceKey.GetValue("BuildTime").ToString();
@@ -275,7 +291,7 @@ namespace MiveRix.Embedded.Utility
             {
                 string buildtime = string.Empty;
                 RegistryKey deviceKey = null;
-                deviceKey = Registry.LocalMachine.OpenSubKey("\\Software\\MTK\\DeviceInfo\\SoftwareVer", true);
+                deviceKey = Registry.LocalMachine.OpenSubKey("Software\\MTK\\DeviceInfo\\SoftwareVer", true);
                 if (deviceKey.GetValue("BuildTime") != null)
                 {
                     buildtime = deviceKey.GetValue("BuildTime").ToString();
@@ -512,9 +528,7 @@ namespace MiveRix.Embedded.Utility
             try
             {
                 USI_GetSysInfo(ref sysinfo);
-                // Part number is read from the ucSerialNumberRW field, all 24 bytes, not from
-                // ucPartNumber.
-                sPartNumber = Encoding.Default.GetString(sysinfo.ucSerialNumberRW, 0, 24);
+                sPartNumber = Encoding.Default.GetString(sysinfo.ucPartNumber, 0, 16);
             }
             catch (System.Exception)
             {
