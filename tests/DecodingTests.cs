@@ -63,15 +63,16 @@ namespace MiveRix.Embedded.Tests
         }
 
         [Fact]
-        public void MultiScanReportsEachBarcodeThenEndsAfterTheNoReads()
+        public void MultiScanReportsEachBarcodeThenEndsAfterTheNoReadsInARow()
         {
-            using (new DeviceFolder("", "Code128 A1", "QR B2", "Code39 C3"))
+            using (new DeviceFolder("", "Code128 A1", "EAN8 X", "QR B2", "EAN8 Y", "Code39 C3"))
             {
                 DecodeAssembly decoder = new DecodeAssembly();
                 decoder.ScanTimeout = 20;
+                decoder.EnableSymbology(Symbologies.EAN8, false);
                 BlockingCollection<DecodeAssembly.MultiDecodeEventArgs> reads = new BlockingCollection<DecodeAssembly.MultiDecodeEventArgs>();
                 decoder.MultiDecodeEvent += (sender, e) => reads.Add(e);
-                decoder.ScanMultipleBarcodes(3, 0);
+                decoder.ScanMultipleBarcodes(2, 0);
                 Assert.Equal("A1", DeviceFolder.Next(reads).Message);
                 Assert.Equal("s", DeviceFolder.Next(reads).CodeId);
                 Assert.Equal("C3", DeviceFolder.Next(reads).Message);
@@ -99,6 +100,9 @@ namespace MiveRix.Embedded.Tests
                 read.ReadConfig(DecodeAssembly.SetupTypes.Current);
                 Assert.Equal(2, read.MinLength);
                 Assert.Equal(8, read.MaxLength);
+                int min = 0, max = 0;
+                read.GetMinMaxLengthLimits(ref min, ref max);
+                Assert.Equal(new[] { 1, 80 }, new[] { min, max });
                 Assert.Equal(DecodeAssembly.ResultCodes.NoDecode, DeviceFolder.Scan(decoder).ResultCode);
                 Assert.Equal("01234", DeviceFolder.Scan(decoder).Message);
                 decoder.Dispose();
@@ -142,7 +146,7 @@ namespace MiveRix.Embedded.Tests
         [Fact]
         public void DecodeSettingsComeBackFromTheDevice()
         {
-            using (new DeviceFolder())
+            using (DeviceFolder device = new DeviceFolder())
             {
                 DecodeAssembly decoder = new DecodeAssembly();
                 decoder.DecodeMode = DecodeAssembly.DecodeModes.ALD;
@@ -157,6 +161,9 @@ namespace MiveRix.Embedded.Tests
                 Assert.Equal(6, other.PrintWeight);
                 Assert.Equal(DecodeAssembly.ScanningLightsModes.IlluminationOnly, other.ScanningLightsMode);
                 Assert.Equal(1234, other.ScanTimeout);
+
+                decoder.SetExposureSettings((ExposureSettingsMode)1, 20);
+                Assert.Equal(new[] { "exposure mode 1 time 20" }, device.Log);
                 other.Dispose();
                 decoder.Dispose();
             }

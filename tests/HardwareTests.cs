@@ -21,14 +21,25 @@ namespace MiveRix.Embedded.Tests
                 byte[] wav = File.ReadAllBytes(device.FileNamed("sound.wav"));
                 int rate = BitConverter.ToInt32(wav, 24), samples = BitConverter.ToInt32(wav, 40) / 2;
                 Assert.Equal(200, samples * 1000 / rate);
-                int crossings = 0;
-                for (int i = 1; i < samples; i++)
-                {
-                    if ((BitConverter.ToInt16(wav, 44 + 2 * i) < 0) != (BitConverter.ToInt16(wav, 42 + 2 * i) < 0))
-                        crossings++;
-                }
-                Assert.InRange(crossings * 1000 / 2 / 200, 990, 1010);
+                Assert.InRange(Crossings(wav) * 1000 / 2 / 200, 990, 1010);
+
+                // A warble spends half the time at half the frequency: 800 and 400 Hz make 600 Hz.
+                sound.BeepFailureFrequency = 800;
+                sound.BeepFailureDuration = 400;
+                sound.Play(Sound.SoundTypes.Failure, true);
+                Assert.InRange(Crossings(File.ReadAllBytes(device.FileNamed("sound.wav"))) * 1000 / 2 / 400, 590, 610);
             }
+        }
+
+        private static int Crossings(byte[] Wav)
+        {
+            int crossings = 0;
+            for (int i = 46; i < Wav.Length; i += 2)
+            {
+                if ((BitConverter.ToInt16(Wav, i) < 0) != (BitConverter.ToInt16(Wav, i - 2) < 0))
+                    crossings++;
+            }
+            return crossings;
         }
 
         [Fact]
@@ -45,11 +56,15 @@ namespace MiveRix.Embedded.Tests
         }
 
         [Fact]
-        public void ImagerReportsTheEngine()
+        public void ImagerAndRevisionsReportTheEngine()
         {
-            using (new DeviceFolder("EngineType=2\nEngineId=7\nRows=480\nColumns=640\nBitsPerPixel=8\nRotation=90\n"))
+            using (new DeviceFolder("EngineType=2\nEngineId=7\nRows=480\nColumns=640\nBitsPerPixel=8\nRotation=90\n" +
+                                    "DecoderRevision=4.2\nScanDriverRevision=1.7\n"))
             {
                 DecodeAssembly decoder = new DecodeAssembly();
+                Assert.Equal("4.2", decoder.DecoderRevision);
+                Assert.Equal("1.7", decoder.ScanDriverRevision);
+                Assert.Equal(typeof(DecodeAssembly).Assembly.GetName().Version.ToString(), decoder.ApiRevision);
                 Imager imager = new Imager();
                 Assert.Equal(Imager.EngineTypes.Laser, imager.EngineType);
                 Assert.Equal(7, (int)imager.EngineId);

@@ -65,13 +65,17 @@ namespace MiveRix.Embedded.Tests
         {
             IntPtr main = Window("OtherApp", "Other", IntPtr.Zero);
             IntPtr child = Window("Button", "Scan", main);
+            IntPtr second = Window("OtherApp", "Second", IntPtr.Zero);
             try
             {
                 Assert.Equal(main, UtilMethods.GetWindowHandle("OtherApp", "Other"));
                 Assert.Equal(child, UtilMethods.GetWindowHandle("OtherApp", "Scan"));
+                Assert.Equal(second, UtilMethods.GetWindowHandle("OtherApp", "Second"));
+                Assert.Equal(IntPtr.Zero, UtilMethods.GetWindowHandle("OtherApp", "Missing"));
             }
             finally
             {
+                DestroyWindow(second);
                 DestroyWindow(child);
                 DestroyWindow(main);
             }
