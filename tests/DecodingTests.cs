@@ -221,6 +221,28 @@ namespace MiveRix.Embedded.Tests
         }
 
         [Fact]
+        public void RefusedCaptureIsReportedOnceAndALaterCaptureWorks()
+        {
+            using (new DeviceFolder())
+            {
+                DecodeAssembly decoder = new DecodeAssembly();
+                BlockingCollection<DecodeAssembly.IqImageEventArgs> images = new BlockingCollection<DecodeAssembly.IqImageEventArgs>();
+                decoder.IqImageEvent += (sender, e) => images.Add(e);
+                decoder.CaptureIqImage(IqImageCaptureChoice.Continuous, new DecodeAssembly.IqImageDescriptors(0, 0, 0, 0, 0, 1));
+                DecodeAssembly.IqImageEventArgs refused = DeviceFolder.Next(images);
+                Assert.Equal(DecodeAssembly.ResultCodes.InvalidParameter, refused.ResultCode);
+                Assert.Equal(DecodeAssembly.ResultCodes.InvalidParameter, refused.DecodeException.ResultCode);
+                Assert.Null(refused.IqImage);
+                Thread.Sleep(200);
+                Assert.Empty(images);
+
+                decoder.CaptureIqImage(IqImageCaptureChoice.Snapshot, new DecodeAssembly.IqImageDescriptors(8, 16, 8, 0, 0, 1));
+                Assert.Equal(new Size(16, 8), DeviceFolder.Next(images).IqImage.Size);
+                decoder.Dispose();
+            }
+        }
+
+        [Fact]
         public void ContinuousCaptureRunsUntilCancelled()
         {
             using (new DeviceFolder())

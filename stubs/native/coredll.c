@@ -1,7 +1,7 @@
 /* Stand-in for the Windows CE system library of the device, coredll.dll: a table of windows (with
  * their class, text and window procedure), hot keys that the keyboard sends to the window that
- * registered them, and the LEDs, the speaker and the kernel's reset and power calls, which are told
- * to the device's log (device.h). Only the entry points that the project calls are here. */
+ * registered them, the platform type from the device file, and the LEDs, the speaker and the
+ * kernel's reset and power calls, which are told to the device's log (device.h). Only the entry points that the project calls are here. */
 #include "device.h"
 
 #define MAX_WINDOWS 256
@@ -13,6 +13,7 @@
 #define MOD_KEYUP 0x1000
 #define KEYEVENTF_KEYUP 2
 #define SND_MEMORY 0x0004
+#define SPI_GETPLATFORMTYPE 0x0101
 
 typedef intptr_t (*WNDPROC)(intptr_t hwnd, int msg, intptr_t wparam, intptr_t lparam);
 
@@ -203,6 +204,17 @@ int PlaySoundW(const void *sound, intptr_t module, int flags)
 int KernelIoControl(int code, void *in, int inSize, void *out, int outSize, int *returned)
 {
     device_log("KernelIoControl 0x%08X", (unsigned)code);
+    return 1;
+}
+
+/* The platform type is the PlatformType line of the device file; no other action is answered. */
+int SystemParametersInfo(int action, int param, WCHAR *value, int winIni)
+{
+    char platform[1024];
+    if (action != SPI_GETPLATFORMTYPE)
+        return 0;
+    device_value("PlatformType", platform, sizeof platform);
+    widen(platform, value, param);
     return 1;
 }
 

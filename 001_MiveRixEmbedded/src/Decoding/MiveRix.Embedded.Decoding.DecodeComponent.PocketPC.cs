@@ -451,16 +451,18 @@ namespace MiveRix.Embedded.Decoding {
         public void CaptureIqImage(IqImageCaptureChoice IqImageCaptureChoice, IqImageDescriptors IqImageDescriptors) {
             m_CaptureCancelled = false;
             new Thread(() => {
-                do { OnIqImageEvent(Capture(IqImageDescriptors)); }
-                while (IqImageCaptureChoice == IqImageCaptureChoice.Continuous && !m_CaptureCancelled);
+                IqImageEventArgs e;
+                do { e = Capture(IqImageDescriptors); OnIqImageEvent(e); }
+                while (IqImageCaptureChoice == IqImageCaptureChoice.Continuous && !m_CaptureCancelled && e.ResultCode == ResultCodes.Success);
             }) { IsBackground = true }.Start();
         }
 
-        // Captures one image as the descriptors ask and keeps it as the last image.
+        // Captures one image as the descriptors ask and keeps it as the last image; a refused capture is reported without an image.
         private IqImageEventArgs Capture(IqImageDescriptors d) {
             int bytesPerRow = (d.Columns * (int)d.BitsPerPixel + 7) / 8;
             byte[] raw = new byte[d.Rows * bytesPerRow];
-            LastDecodeResult(hhpdecCaptureImage(d.Rows, d.Columns, d.RowsPerTransfer, d.RowOffset, d.ColumnOffset, d.DownsampleRatio, d.BitsPerPixel, raw, raw.Length));
+            ResultCodes result = hhpdecCaptureImage(d.Rows, d.Columns, d.RowsPerTransfer, d.RowOffset, d.ColumnOffset, d.DownsampleRatio, d.BitsPerPixel, raw, raw.Length);
+            if (result != ResultCodes.Success) return new IqImageEventArgs(result);
             Bitmap image = new Bitmap(d.Columns, d.Rows, PixelFormat.Format24bppRgb);
             BitmapData bits = image.LockBits(new Rectangle(0, 0, d.Columns, d.Rows), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
             byte[] rgb = new byte[bits.Stride * d.Rows];
@@ -648,6 +650,8 @@ namespace MiveRix.Embedded.Decoding {
             public IqImageEventArgs() : base() {}
 
             internal IqImageEventArgs(System.Drawing.Image IqImage) : base() { this.IqImage = IqImage; }
+
+            internal IqImageEventArgs(ResultCodes ResultCode) : base(ResultCode, null, '\0', '\0', '\0') {}
 
             /// <summary>
             /// Identifies the image captured during a CaptureIqImage operation.
