@@ -261,5 +261,30 @@ namespace MiveRix.Embedded.Tests
                 decoder.Dispose();
             }
         }
+
+        [Fact]
+        public void DesignerKeepsTheChosenValuesWithoutADecoder()
+        {
+            // Off WinCE the component has no decoder, as in the desktop designer.
+            DecodeComponent component = new DecodeComponent();
+            component.Site = new DesignerSite();
+            component.LinearRange = 5;
+            component.PrintWeight = 6;
+            component.ScanTimeout = 1000;
+            component.ScanningLightsMode = DecodeAssembly.ScanningLightsModes.AimerOnly;
+            Assert.Equal(5, component.LinearRange);
+            Assert.Equal(6, component.PrintWeight);
+            Assert.Equal(1000, component.ScanTimeout);
+            Assert.Equal(DecodeAssembly.ScanningLightsModes.AimerOnly, component.ScanningLightsMode);
+        }
+
+        private class DesignerSite : System.ComponentModel.ISite
+        {
+            public System.ComponentModel.IComponent Component { get { return null; } }
+            public System.ComponentModel.IContainer Container { get { return null; } }
+            public bool DesignMode { get { return true; } }
+            public string Name { get; set; }
+            public object GetService(Type serviceType) { return null; }
+        }
     }
 }

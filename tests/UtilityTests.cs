@@ -93,13 +93,15 @@ namespace MiveRix.Embedded.Tests
         }
 
         [Fact]
-        public void WarmResetAndSuspendReachTheKernel()
+        public void ResetsAndSuspendReachTheKernel()
         {
             using (DeviceFolder device = new DeviceFolder())
             {
                 UtilMethods.WarmReset();
+                UtilMethods.ColdReboot();
                 UtilMethods.SuspendDevice();
-                Assert.Equal(new[] { "KernelIoControl 0x0101003C", "GwesPowerOffSystem" }, device.Log);
+                Assert.Equal(new[] { "KernelIoControl 0x0101003C", "SetCleanRebootFlag", "KernelIoControl 0x0101003C",
+                                     "GwesPowerOffSystem" }, device.Log);
             }
         }
 

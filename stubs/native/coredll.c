@@ -218,6 +218,11 @@ int SystemParametersInfo(int action, int param, WCHAR *value, int winIni)
     return 1;
 }
 
+void SetCleanRebootFlag(void)
+{
+    device_log("SetCleanRebootFlag");
+}
+
 void GwesPowerOffSystem(void)
 {
     device_log("GwesPowerOffSystem");

@@ -642,23 +642,25 @@ namespace MiveRix.Embedded.Decoding
         {
             set
             {
+                // If design mode check for valid range and keep the value, otherwise assign value
+                if ((this.Site != null) && (this.Site.DesignMode == true))
+                {
+                    // The design-time range is 1 to 6 inclusive; at run time the value goes to
+                    // the device unchecked.
+                    if ((value < 1) || (value > 6))
+                    {
+                        DisplayPropertyRange("LinearRange", "1", "6");
+                        return;
+                    }
+                    m_LinearRange = value;
+                    return;
+                }
+
                 // On a laser engine the whole assignment is skipped and both the field and the
                 // device keep their old value.
                 if (oDecodeAssembly.Device.Imager.EngineType !=
                     Imager.EngineTypes.Laser)
                 {
-                    // If design mode check for valid range otherwise assign value
-                    if ((this.Site != null) && (this.Site.DesignMode == true))
-                    {
-                        // The design-time range is 1 to 6 inclusive; at run time the value goes to
-                        // the device unchecked.
-                        if ((value < 1) || (value > 6))
-                        {
-                            DisplayPropertyRange("LinearRange", "1", "6");
-                            return;
-                        }
-                    }
-
                     m_LinearRange = value;
                     oDecodeAssembly.LinearRange = m_LinearRange;
                 }
@@ -683,20 +685,22 @@ namespace MiveRix.Embedded.Decoding
         {
             set
             {
+                // If design mode check for valid range and keep the value, otherwise assign value
+                if ((this.Site != null) && (this.Site.DesignMode))
+                {
+                    // The design-time range is 1 to 7 inclusive; at run time the value goes to
+                    // the device unchecked.
+                    if ((value < 1) || (value > 7))
+                    {
+                        DisplayPropertyRange("PrintWeight", "1", "7");
+                        return;
+                    }
+                    m_PrintWeight = value;
+                    return;
+                }
+
                 if (oDecodeAssembly.Device.Imager.EngineType != Imager.EngineTypes.Laser)
                 {
-                    // If design mode check for valid range otherwise assign value
-                    if ((this.Site != null) && (this.Site.DesignMode))
-                    {
-                        // The design-time range is 1 to 7 inclusive; at run time the value goes to
-                        // the device unchecked.
-                        if ((value < 1) || (value > 7))
-                        {
-                            DisplayPropertyRange("PrintWeight", "1", "7");
-                            return;
-                        }
-                    }
-
                     m_PrintWeight = value;
                     oDecodeAssembly.PrintWeight = m_PrintWeight;
                 }
@@ -720,6 +724,10 @@ namespace MiveRix.Embedded.Decoding
         {
             set
             {
+                // At run time the key registered so far is released, so only the new key scans.
+                if ((this.Site == null) || !this.Site.DesignMode)
+                    oHotKey.RegisterHotKey(((int)m_ScanKey), false);
+
                 m_ScanKey = value;
 
                 // If design mode return, otherwise assign value
@@ -749,9 +757,12 @@ namespace MiveRix.Embedded.Decoding
             set
             {
 
-                // If design mode return, otherwise assign value
+                // If design mode keep the value and return, otherwise assign value
                 if ((this.Site != null) && (this.Site.DesignMode))
+                {
+                    m_ScanningLightsMode = value;
                     return;
+                }
 
                 // On a laser engine the value is neither stored nor sent.
                 if (oDecodeAssembly.Device.Imager.EngineType != Imager.EngineTypes.Laser)
@@ -791,6 +802,11 @@ namespace MiveRix.Embedded.Decoding
                     }
                 }
                 m_ScanTimeout = value;
+
+                // If design mode return, otherwise assign value
+                if ((this.Site != null) && (this.Site.DesignMode))
+                    return;
+
                 oDecodeAssembly.ScanTimeout = m_ScanTimeout;
             }
 

@@ -55,9 +55,10 @@ namespace MiveRix.Embedded.Utility
 
         protected virtual void OnMessageReceived(MessageReceivedEventArgs e)
         {
-            if (messageReceivedHandler != null)
+            MessageReceivedEventHandler handler = messageReceivedHandler;
+            if (handler != null)
             {
-                messageReceivedHandler(this, e);
+                handler(this, e);
             }
         }
         /// <summary>

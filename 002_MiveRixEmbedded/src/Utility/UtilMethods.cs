@@ -759,8 +759,8 @@ namespace MiveRix.Embedded.Utility
             try
             {
                 Int32 bytesReturned = 0;
-                // Both warm and cold reset send the same HAL reboot code (function 15), so they
-                // behave identically here; the return value is not checked.
+                // Both warm and cold reset send the same HAL reboot code (function 15); a cold
+                // reboot sets the clean reboot flag first. The return value is not checked.
                 Int32 IOCTL_HAL_REBOOT = CTL_CODE(FILE_DEVICE_HAL, 15, METHOD_BUFFERED, FILE_ANY_ACCESS);
                 KernelIoControl(IOCTL_HAL_REBOOT, IntPtr.Zero, 0, IntPtr.Zero, 0, ref bytesReturned);
             }
@@ -781,6 +781,7 @@ namespace MiveRix.Embedded.Utility
             {
                 Int32 bytesReturned = 0;
                 Int32 IOCTL_HAL_REBOOT = CTL_CODE(FILE_DEVICE_HAL, 15, METHOD_BUFFERED, FILE_ANY_ACCESS);
+                sysSetCleanRebootFlag();
                 KernelIoControl(IOCTL_HAL_REBOOT, IntPtr.Zero, 0, IntPtr.Zero, 0, ref bytesReturned);
             }
             catch (System.Exception)
