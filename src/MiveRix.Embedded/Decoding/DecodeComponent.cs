@@ -428,7 +428,7 @@ namespace MiveRix.Embedded.Decoding
         {
             // The event is raised with this component as sender rather than the decoder.
             DecodeEvent(this, e);
-        } // OnDecoded
+        } // OnDecodeEvent
 
 
         /// <exclude/>
@@ -447,7 +447,7 @@ namespace MiveRix.Embedded.Decoding
         protected virtual void OnMultiDecodeEvent(DecodeAssembly.MultiDecodeEventArgs e)
         {
             MultiDecodeEvent(this, e);
-        } // OnMultiDecode
+        } // OnMultiDecodeEvent
 
         #endregion // Eventhandler
 
@@ -502,7 +502,7 @@ namespace MiveRix.Embedded.Decoding
         /// <summary>
         /// This defaults to ScanBarcode (0), single-barcode mode.
         /// </summary>
-        private ScanKeyOptions m_ScankeyOperation; 
+        private ScanKeyOptions m_ScanKeyOperation; 
 
         #endregion // Members w/ Properties
 
@@ -870,18 +870,18 @@ namespace MiveRix.Embedded.Decoding
         {
             set
             {
-                m_ScankeyOperation = value;
+                m_ScanKeyOperation = value;
             }
 
             get
             {
-                return (m_ScankeyOperation);
+                return (m_ScanKeyOperation);
             }
-        } // ScankeyOperation
+        } // ScanKeyOperation
 
         #endregion Properties
     } // CLASS END
-    #endregion Class: DecodingComponent
+    #endregion Class: DecodeComponent
 
     #region SymbologyConfigurator
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using WindowType = MiveRix.Embedded.Utility.WinAPI.GetWindowType;
 
 namespace MiveRix.Embedded.Utility {
 
@@ -14,19 +13,19 @@ namespace MiveRix.Embedded.Utility {
     public abstract class WinAPI {
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "EnableWindow", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern bool sysEnableWindow(System.IntPtr Arg1, bool Arg2);
+        public static extern bool sysEnableWindow(System.IntPtr hWnd, bool bEnable);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "FindWindowW", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern IntPtr sysFindWindow(string Arg1, string Arg2);
+        public static extern IntPtr sysFindWindow(string lpClassName, string lpWindowName);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "GetAsyncKeyState", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern short sysGetAsyncKeyState(int Arg1);
+        public static extern short sysGetAsyncKeyState(int vKey);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "GetClassNameW", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern int sysGetClassName(System.IntPtr hWnd, char[] Arg2, int Arg3);
+        public static extern int sysGetClassName(System.IntPtr hWnd, char[] lpClassName, int nMaxCount);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "GetForegroundWindow", CharSet = CharSet.Unicode, SetLastError = true)]
@@ -34,7 +33,7 @@ namespace MiveRix.Embedded.Utility {
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "GetKeyState", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern short sysGetKeyState(int Arg1);
+        public static extern short sysGetKeyState(int nVirtKey);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "GetLastError", CharSet = CharSet.Unicode, SetLastError = true)]
@@ -42,35 +41,35 @@ namespace MiveRix.Embedded.Utility {
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "GetWindow", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern System.IntPtr sysGetWindow(System.IntPtr Arg1, WindowType Arg2);
+        public static extern System.IntPtr sysGetWindow(System.IntPtr hWnd, GetWindowType uCmd);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "GetWindowTextW", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern int sysGetWindowText(System.IntPtr Arg1, char[] Arg2, int Arg3);
+        public static extern int sysGetWindowText(System.IntPtr hWnd, char[] lpString, int nMaxCount);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "keybd_event", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern void sysKeyboardEvent(byte ScanCode, byte VirtualKey, KeyboardEventFlag Flags, int Arg4);
+        public static extern void sysKeyboardEvent(byte VirtualKey, byte ScanCode, KeyboardEventFlag Flags, int ExtraInfo);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "RegisterHotKey", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern bool sysRegisterHotKey(System.IntPtr Arg1, HotKeyId Arg2, KeyModifiers Arg3, int Arg4);
+        public static extern bool sysRegisterHotKey(System.IntPtr hWnd, HotKeyId id, KeyModifiers fsModifiers, int vk);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "SetForegroundWindow", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern bool sysSetForegroundWindow(System.IntPtr Arg1);
+        public static extern bool sysSetForegroundWindow(System.IntPtr hWnd);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "ShowWindow", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern bool sysShowWindow(System.IntPtr Arg1, WindowDisplay Arg2);
+        public static extern bool sysShowWindow(System.IntPtr hWnd, WindowDisplay nCmdShow);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "SystemParametersInfoW", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern bool sysSystemParametersInfoW(SystemParameter Arg1, int Arg2, char[] Arg3, SystemInfoAction Arg4);
+        public static extern bool sysSystemParametersInfoW(SystemParameter uiAction, int uiParam, char[] pvParam, SystemInfoAction fWinIni);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "UnregisterHotKey", CharSet = CharSet.Unicode, SetLastError = true)]
-        public static extern bool sysUnregisterHotKey(System.IntPtr Arg1, HotKeyId Arg2);
+        public static extern bool sysUnregisterHotKey(System.IntPtr hWnd, HotKeyId id);
 
         /// <exclude/>
         [DllImport("coredll.dll", EntryPoint = "CreateFileW", CharSet = CharSet.Unicode, SetLastError = true)]
