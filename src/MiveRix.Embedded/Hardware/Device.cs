@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using MiveRix;
 using System.Runtime.InteropServices;
 
 namespace MiveRix.Embedded.Hardware
@@ -156,7 +155,7 @@ namespace MiveRix.Embedded.Hardware
                 LedSettings.MetaCycleOn = 0;
                 LedSettings.MetaCycleOff = 0;
 
-                NSetLed((UInt32)2, ref LedSettings);
+                NSetLed(2, ref LedSettings);
             }
             catch (System.Exception)
             {
@@ -240,8 +239,7 @@ namespace MiveRix.Embedded.Hardware
             Platform currentPlatform = Platform.WindowsCE;
             StringBuilder rString = new StringBuilder(200);
             SystemParametersInfo(Device.SPI_GETPLATFORMTYPE, 200, rString, 0);
-            String platform = rString.ToString();
-            switch (platform)
+            switch (rString.ToString())
             {
                 case "PocketPC":
                     currentPlatform = Platform.PocketPC;

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Xml.Serialization;
 
 
 namespace MiveRix.Embedded.Utility
@@ -230,10 +229,9 @@ namespace MiveRix.Embedded.Utility
             try
             {
                 string buildtime = string.Empty;
-                RegistryKey deviceKey = null;
                 // OpenSubKey returns null if the key is absent, and the next line dereferences it,
                 // so a device without this key throws here and the catch rethrows.
-                deviceKey = Registry.LocalMachine.OpenSubKey("Software\\MTK\\DeviceInfo\\SoftwareVer", true);
+                RegistryKey deviceKey = Registry.LocalMachine.OpenSubKey("Software\\MTK\\DeviceInfo\\SoftwareVer", true);
                 if (deviceKey.GetValue("BuildTime") != null)
                 {
                     buildtime = deviceKey.GetValue("BuildTime").ToString();
@@ -290,8 +288,7 @@ namespace MiveRix.Embedded.Utility
             try
             {
                 string buildtime = string.Empty;
-                RegistryKey deviceKey = null;
-                deviceKey = Registry.LocalMachine.OpenSubKey("Software\\MTK\\DeviceInfo\\SoftwareVer", true);
+                RegistryKey deviceKey = Registry.LocalMachine.OpenSubKey("Software\\MTK\\DeviceInfo\\SoftwareVer", true);
                 if (deviceKey.GetValue("BuildTime") != null)
                 {
                     buildtime = deviceKey.GetValue("BuildTime").ToString();
@@ -374,8 +371,7 @@ namespace MiveRix.Embedded.Utility
 
             try
             {
-                string sBootLoaderDate = string.Empty;
-                return sBootLoaderDate;
+                return string.Empty;
             }
             catch (System.Exception)
             {
@@ -391,8 +387,7 @@ namespace MiveRix.Embedded.Utility
 
             try
             {
-                string sBootLoaderTime = string.Empty;
-                return sBootLoaderTime;
+                return string.Empty;
             }
             catch (System.Exception)
             {
@@ -408,8 +403,7 @@ namespace MiveRix.Embedded.Utility
 
             try
             {
-                string sKeyboardVersion = string.Empty;
-                return sKeyboardVersion;
+                return string.Empty;
             }
             catch (System.Exception)
             {
@@ -424,8 +418,7 @@ namespace MiveRix.Embedded.Utility
         {
             try
             {
-                KeyboardType keyboardType = KeyboardType.Key29;
-                return keyboardType;
+                return KeyboardType.Key29;
             }
             catch (System.Exception)
             {
@@ -441,8 +434,7 @@ namespace MiveRix.Embedded.Utility
         {
             try
             {
-                ScannerType sscanner = ScannerType.IS4813;
-                return sscanner;
+                return ScannerType.IS4813;
             }
             catch (System.Exception)
             {
@@ -458,8 +450,7 @@ namespace MiveRix.Embedded.Utility
 
             try
             {
-                string sHardwareRev = string.Empty;
-                return sHardwareRev;
+                return string.Empty;
             }
             catch (System.Exception)
             {
@@ -545,8 +536,7 @@ namespace MiveRix.Embedded.Utility
 
             try
             {
-                bool istouched = true;
-                return istouched;
+                return true;
             }
             catch (System.Exception)
             {
@@ -562,8 +552,7 @@ namespace MiveRix.Embedded.Utility
 
             try
             {
-                string sConfigNumber = string.Empty;
-                return sConfigNumber;
+                return string.Empty;
             }
             catch (System.Exception)
             {
@@ -615,8 +604,7 @@ namespace MiveRix.Embedded.Utility
 
             try
             {
-                string sCPLDVersion = string.Empty;
-                return sCPLDVersion;
+                return string.Empty;
             }
             catch (System.Exception)
             {
@@ -651,7 +639,6 @@ namespace MiveRix.Embedded.Utility
                 // Then walks down the child chain up to 5 levels deep from each sibling, stepping
                 // to the next sibling after each descent, for at most about 100 siblings.
                 parentForm = WinAPI.sysGetWindow(parentForm, WinAPI.GetWindowType.Child);
-                loopCount = 0;
                 do
                 {
                     lastForm = parentForm;
@@ -676,10 +663,9 @@ namespace MiveRix.Embedded.Utility
                     parentForm = WinAPI.sysGetWindow(parentForm, WinAPI.GetWindowType.Next);
                     if (parentForm == IntPtr.Zero) break;
                 } while (++loopCount <= 100);
-                parentForm = IntPtr.Zero;
                 // Last resort scans top-level windows for a matching class and title, sharing
                 // loopCount with the earlier loop, so the combined budget is about 100 steps.
-                parentForm = WinAPI.sysGetWindow(new IntPtr(0), WinAPI.GetWindowType.Child);
+                parentForm = WinAPI.sysGetWindow(IntPtr.Zero, WinAPI.GetWindowType.Child);
                 while (loopCount++ < 100)
                 {
                     WinAPI.sysGetClassName(parentForm, windowTitle, windowTitle.Length);
@@ -722,7 +708,7 @@ namespace MiveRix.Embedded.Utility
                 // Windows Forms top-level windows under the Compact Framework use this class name;
                 // a match is brought to the front so a second instance can hand over to the first.
                 IntPtr handle = WinAPI.sysFindWindow("#NETCF_AGL_BASE_", windowName);
-                if (!handle.Equals(new IntPtr(0)))
+                if (!handle.Equals(IntPtr.Zero))
                 {
                     WinAPI.sysSetForegroundWindow(handle);
                     return true;
