@@ -143,7 +143,7 @@ namespace MiveRix.Embedded.Decoding
 
                     if (LEDsOnDecode)
                     {
-                        oDecodeAssembly.Device.SetLED(Device.LedColor.Red, 1);
+                        oDecodeAssembly.Device.SetLED(Device.LedColor.Red, (int)Device.LedState.On);
                     }
 
                     // The aimer comes on first, and the delay blocks the thread delivering the key
@@ -184,8 +184,8 @@ namespace MiveRix.Embedded.Decoding
                     // set here.
                     if (LEDsOnDecode)
                     {
-                        oDecodeAssembly.Device.SetLED(Device.LedColor.Green, 0);
-                        oDecodeAssembly.Device.SetLED(Device.LedColor.Red, 0);
+                        oDecodeAssembly.Device.SetLED(Device.LedColor.Green, (int)Device.LedState.Off);
+                        oDecodeAssembly.Device.SetLED(Device.LedColor.Red, (int)Device.LedState.Off);
                     }
                 }
             }
@@ -238,8 +238,8 @@ namespace MiveRix.Embedded.Decoding
                 bool success = (e.ResultCode == DecodeAssembly.ResultCodes.Success);
                 if (m_LEDsOnDecode && success)
                 {
-                    oDecodeAssembly.Device.SetLED(Device.LedColor.Red, 0);
-                    oDecodeAssembly.Device.SetLED(Device.LedColor.Green, 1);
+                    oDecodeAssembly.Device.SetLED(Device.LedColor.Red, (int)Device.LedState.Off);
+                    oDecodeAssembly.Device.SetLED(Device.LedColor.Green, (int)Device.LedState.On);
                 }
                 if (m_SoundOnDecode && (e.ResultCode != DecodeAssembly.ResultCodes.Cancelled))
                 {
