@@ -7,12 +7,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using MiveRix.Embedded.Hardware;
-using CenteringWindowMode = MiveRix.Embedded.Decoding.DecodeAssembly.SetupTypes;
-using DecodeMode = MiveRix.Embedded.Decoding.DecodeAssembly.DecodeModes;
-using OcrModes = MiveRix.Embedded.Decoding.SymbologyConfigurator.OCRFonts;
 using ResultCodes = MiveRix.Embedded.Decoding.DecodeAssembly.ResultCodes;
-using ScanningLightsMode = MiveRix.Embedded.Decoding.DecodeAssembly.ScanningLightsModes;
-using Symbology = MiveRix.Embedded.Decoding.SymbologyConfigurator.Symbologies;
 
 namespace MiveRix.Embedded.Decoding {
 
@@ -74,7 +69,7 @@ namespace MiveRix.Embedded.Decoding {
         /// <summary>
         /// Identifies the scanning space (environmental architecture).
         /// </summary>
-        public DecodeMode DecodeMode { get { return (DecodeModes)GetSetting(Setting.DecodeMode); } set { SetSetting(Setting.DecodeMode, (int)value); } }
+        public DecodeModes DecodeMode { get { return (DecodeModes)GetSetting(Setting.DecodeMode); } set { SetSetting(Setting.DecodeMode, (int)value); } }
 
         /// <summary>
         /// Identifies the linearity of the decoder algorithms.  Slower scans may result if linearity is disabled.
@@ -99,7 +94,7 @@ namespace MiveRix.Embedded.Decoding {
         /// <summary>
         /// Identifies how the aimer and illumination lights are controlled.
         /// </summary>
-        public ScanningLightsMode ScanningLightsMode { get { return (ScanningLightsModes)GetSetting(Setting.ScanningLightsMode); } set { SetSetting(Setting.ScanningLightsMode, (int)value); } }
+        public ScanningLightsModes ScanningLightsMode { get { return (ScanningLightsModes)GetSetting(Setting.ScanningLightsMode); } set { SetSetting(Setting.ScanningLightsMode, (int)value); } }
 
         /// <summary>
         /// Identifies the image exposure time mode.
@@ -191,7 +186,7 @@ namespace MiveRix.Embedded.Decoding {
         private static extern ResultCodes hhpdecGetDecodeSetting([In] Setting Setting, [In, Out] ref int Value);
 
         [DllImport("Decoder.dll", EntryPoint = "decEnableSymbology", CharSet = CharSet.Unicode, SetLastError = true)]
-        private static extern ResultCodes hhpdecEnableSymbology([In] Symbology Sym, [In] bool Enable);
+        private static extern ResultCodes hhpdecEnableSymbology([In] SymbologyConfigurator.Symbologies Sym, [In] bool Enable);
 
         [DllImport("Decoder.dll", EntryPoint = "decStartDecode", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern ResultCodes hhpdecStartDecode();
@@ -203,10 +198,10 @@ namespace MiveRix.Embedded.Decoding {
         private static extern ResultCodes hhpdecCancelDecode();
 
         [DllImport("Decoder.dll", EntryPoint = "decSetOcr", CharSet = CharSet.Unicode, SetLastError = true)]
-        private static extern ResultCodes hhpdecSetOcr([In] OcrModes OcrMode, [In] string Template, [In] string StartPattern, [In] string StopPattern, [In] string UserPattern);
+        private static extern ResultCodes hhpdecSetOcr([In] SymbologyConfigurator.OCRFonts OcrMode, [In] string Template, [In] string StartPattern, [In] string StopPattern, [In] string UserPattern);
 
         [DllImport("Decoder.dll", EntryPoint = "decGetOcr", CharSet = CharSet.Unicode, SetLastError = true)]
-        private static extern ResultCodes hhpdecGetOcr([In, Out] ref OcrModes OcrMode, [Out] StringBuilder Template, [Out] StringBuilder StartPattern, [Out] StringBuilder StopPattern, [Out] StringBuilder UserPattern, [In] int Size);
+        private static extern ResultCodes hhpdecGetOcr([In, Out] ref SymbologyConfigurator.OCRFonts OcrMode, [Out] StringBuilder Template, [Out] StringBuilder StartPattern, [Out] StringBuilder StopPattern, [Out] StringBuilder UserPattern, [In] int Size);
 
         [DllImport("Decoder.dll", EntryPoint = "decSetCenteringWindow", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern ResultCodes hhpdecSetCenteringWindow([In] SetupTypes SetupType, [In] bool Permanent, [In] int Left, [In] int Top, [In] int Right, [In] int Bottom);
@@ -294,7 +289,7 @@ namespace MiveRix.Embedded.Decoding {
         /// <param name="Permanent">Identifies whether retrieved settings are temporary.</param>
         /// <param name="ClippingWindow">The window settings.</param>
         /// <exclude/>
-        public void GetDecodeCenteringWindow(CenteringWindowMode CenteringWindowMode, ref bool Permanent, CenteringWindow ClippingWindow) {
+        public void GetDecodeCenteringWindow(SetupTypes CenteringWindowMode, ref bool Permanent, CenteringWindow ClippingWindow) {
             int left = 0, top = 0, right = 0, bottom = 0;
             LastDecodeResult(hhpdecGetCenteringWindow(CenteringWindowMode, ref Permanent, ref left, ref top, ref right, ref bottom));
             ClippingWindow.MinLeft = left; ClippingWindow.MinTop = top; ClippingWindow.MaxRight = right; ClippingWindow.MaxBottom = bottom;
@@ -309,7 +304,7 @@ namespace MiveRix.Embedded.Decoding {
         /// <param name="StopPattern">Tdentifies the stop pattern associated with the current OCR mode.</param>
         /// <param name="UserPattern">Identifies the user pattern associated with the current OCR mode.</param>
         /// <exclude/>
-        public void GetOcr(ref OcrModes OcrMode, ref string Template, ref string StartPattern, ref string StopPattern, ref string UserPattern) {
+        public void GetOcr(ref SymbologyConfigurator.OCRFonts OcrMode, ref string Template, ref string StartPattern, ref string StopPattern, ref string UserPattern) {
             StringBuilder template = new StringBuilder(256), start = new StringBuilder(256), stop = new StringBuilder(256), user = new StringBuilder(256);
             LastDecodeResult(hhpdecGetOcr(ref OcrMode, template, start, stop, user, 256));
             Template = template.ToString(); StartPattern = start.ToString(); StopPattern = stop.ToString(); UserPattern = user.ToString();
@@ -363,7 +358,7 @@ namespace MiveRix.Embedded.Decoding {
         /// <param name="Permanent">Identifies whether the settings will be temporary or permanent.</param>
         /// <param name="ClippingWindow">The settings to configure.</param>
         /// <exclude/>
-        public void SetDecodeCenteringWindow(CenteringWindowMode CenteringWindowMode, bool Permanent, CenteringWindow ClippingWindow) {
+        public void SetDecodeCenteringWindow(SetupTypes CenteringWindowMode, bool Permanent, CenteringWindow ClippingWindow) {
             LastDecodeResult(hhpdecSetCenteringWindow(CenteringWindowMode, Permanent, ClippingWindow.MinLeft, ClippingWindow.MinTop, ClippingWindow.MaxRight, ClippingWindow.MaxBottom));
         }
 
@@ -401,7 +396,7 @@ namespace MiveRix.Embedded.Decoding {
         /// Examples: “$12?4” - matches 1234, 1294, 12A4, 12C4, but not 134; “12?*” - match 1234, 1250, 12P1, but not 1294, 12C4 or 12A4.
         /// </param>
         /// <exclude/>
-        public void SetOcr(OcrModes OcrMode, string Template, string StartPattern, string StopPattern, string UserPattern) {
+        public void SetOcr(SymbologyConfigurator.OCRFonts OcrMode, string Template, string StartPattern, string StopPattern, string UserPattern) {
             LastDecodeResult(hhpdecSetOcr(OcrMode, Template, StartPattern, StopPattern, UserPattern));
         }
 
@@ -423,14 +418,14 @@ namespace MiveRix.Embedded.Decoding {
         /// <param name="Symbology">Identifies a barcode symbology.</param>
         /// <param name="EnableThisSymbology">Identifies whether to scan the specified symbology.</param>
         /// <exclude/>
-        public void EnableSymbology(Symbology Symbology, bool EnableThisSymbology) { LastDecodeResult(hhpdecEnableSymbology(Symbology, EnableThisSymbology)); }
+        public void EnableSymbology(SymbologyConfigurator.Symbologies Symbology, bool EnableThisSymbology) { LastDecodeResult(hhpdecEnableSymbology(Symbology, EnableThisSymbology)); }
 
         /// <summary>
         /// Sets the default configuration for the specified symbology.
         /// </summary>
         /// <param name="Symbology">Identifies the symbology to configure.</param>
         /// <exclude/>
-        public void SetSymbologyDefaults(Symbology Symbology) { LastDecodeResult(SymbologyConfigurator.hhpdecSetSymbologyDefaults(Symbology)); }
+        public void SetSymbologyDefaults(SymbologyConfigurator.Symbologies Symbology) { LastDecodeResult(SymbologyConfigurator.hhpdecSetSymbologyDefaults(Symbology)); }
 
         /// <summary>
         /// Cancels a CaptureImageView operation.

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-using BeepType = MiveRix.Embedded.Hardware.Sound.SoundTypes;
 
 namespace MiveRix.Embedded.Hardware {
 
@@ -53,7 +52,7 @@ namespace MiveRix.Embedded.Hardware {
         /// <param name="BeepType">Identifies the frequency and duration to be used.</param>
         /// <param name="Warbles">Identifies whether to warble.</param>
         /// <exclude/>
-        public void Play(BeepType BeepType, bool Warbles) {
+        public void Play(SoundTypes BeepType, bool Warbles) {
             if (BeepType == SoundTypes.Success) PlaySound(Tone(m_SuccessFrequency, m_SuccessDuration, Warbles), IntPtr.Zero, SND_MEMORY | SND_SYNC);
             else PlaySound(Tone(m_FailureFrequency, m_FailureDuration, Warbles), IntPtr.Zero, SND_MEMORY | SND_SYNC);
         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using HotKeyState = MiveRix.Embedded.Utility.HotKey.HotKeyStates;
 
 namespace MiveRix.Embedded.Utility {
 
@@ -24,10 +23,10 @@ namespace MiveRix.Embedded.Utility {
         public enum HotKeyStates { KeyDown, KeyUp }
 
         /// <summary>
-        /// Get-only. The value comes from the same HotKeyState type exposed on HotKeyEventArgs, so
+        /// Get-only. The value comes from the same HotKeyStates type exposed on HotKeyEventArgs, so
         /// polling this property and handling the event read the same kind of state.
         /// </summary>
-        public HotKeyState LastHotKeyState { get; private set; }
+        public HotKeyStates LastHotKeyState { get; private set; }
 
         /// <summary>
         /// Raises the HotKeyEvent.
@@ -90,12 +89,12 @@ namespace MiveRix.Embedded.Utility {
             /// <exclude/>
             public HotKeyEventArgs() {}
 
-            internal HotKeyEventArgs(HotKeyState HotKeyState) { this.HotKeyState = HotKeyState; }
+            internal HotKeyEventArgs(HotKeyStates HotKeyState) { this.HotKeyState = HotKeyState; }
 
             /// <summary>
             /// Whether the hot key went down or came up.
             /// </summary>
-            public HotKeyState HotKeyState { get; }
+            public HotKeyStates HotKeyState { get; }
         }
     }
     #endregion
